@@ -6,7 +6,7 @@ namespace Lorrovex.Nexus.Wire.Contracts;
 /// <summary>
 /// Primary-side source of the document engine's commit-log replication stream. Surfaces the
 /// watermark (last committed sequence) and serves committed transactions strictly after a given
-/// sequence in journal order, so a catching-up replica can be brought fully up to date `<c>in order</c>`.
+/// sequence in journal order, so a catching-up replica can be brought fully up to date in order.
 /// </summary>
 public interface IDocumentJournalReplicationSource
 {

@@ -13,7 +13,7 @@ public interface IRelationalReplicationFrameReader : IDisposable
 {
     /// <summary>
     /// Returns the next contiguous frame batch starting at or after the given frame sequence.
-    /// `<c>maxBytes</c>` caps the response payload so the transport can chunk safely.
+    /// <paramref name="maxBytes"/> caps the response payload so the transport can chunk safely.
     /// </summary>
     Task<Result<LorrovexReplicationFrameBatch>> ReadFramesAsync(
         ulong fromFrameSequenceInclusive,

@@ -41,7 +41,7 @@ public interface IRelationalEngineMutations
     /// (length must equal the live row count). Skips secondary-index maintenance and RAIDA
     /// stripe parity recompute — the caller guarantees iter-1 timestamps don't participate
     /// in any index. Pre-flight invariant asserts (floor-stripe, seg_id shifted form, pf_seg
-    /// cap) run unconditionally. Used by the G1a karaoke per-query timestamp shaping.
+    /// cap) run unconditionally. Used by the karaoke per-query timestamp shaping.
     /// </summary>
     Result<int> UpdateInt32ValColumnInPlace(string logicalTypeName, int[] vals);
 
